@@ -12,7 +12,7 @@ public class CrossPromotion : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		InvokeRepeating("Anim", 1f, 1f);
 	}
 
 

@@ -183,9 +183,9 @@ public class GameTimer : MonoBehaviour
 		ScoreBestWin.text=""+BestCash.ToString("F0");
 		ScoreWin.text=Scores.ToString("F0");
 
-		// Hours and then total minutes, which are not reduced mod 60: 3700 s shows 01:61:40.
+		// Hours, then minutes within the hour: 3700 s shows 01:01:40.
 		float Totaltime=Mathf.Floor(CurrentTime/3600);
-		float seconds = Mathf.Floor(CurrentTime/60); 
+		float seconds = Mathf.Floor(CurrentTime/60)%60; 
 
 		float second = CurrentTime % 60;
 		
@@ -201,7 +201,7 @@ public class GameTimer : MonoBehaviour
 		}
 
 		Totaltime=Mathf.Floor(BestTime/3600);
-		seconds = Mathf.Floor(BestTime/60); 
+		seconds = Mathf.Floor(BestTime/60)%60; 
 		second = BestTime % 60;
 		TimerBestWin.text = string.Format("{0:00}:{1:00}:{2:00}",Totaltime,seconds,second);			
 	}

@@ -610,7 +610,7 @@ public class MainMenu : MonoBehaviour {
 	public void PurchaseFail()
 	{
 		N.gameObject.SetActive(true);
-		N.NotifyText("Less Cash");
+		N.NotifyText("LessCash");
 	}
 
 	#region RV

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The in-house mission's timer.
+/// </summary>
+public class InHousetimer : MissionTimer {
+}

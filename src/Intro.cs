@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The intro panel remembers the panel MainMenu.OpenIntro slid away, and brings it back on close.
+/// </summary>
+public class Intro : MonoBehaviour {
+
+	private GameObject OpenedPanel;
+
+	public void OpeningPanel(GameObject panel)
+	{
+		OpenedPanel = panel;
+	}
+
+	public void CloseIntro()
+	{
+		gameObject.SetActive(false);
+		iTween.MoveTo(OpenedPanel, iTween.Hash("y", 0, "islocal", true, "easetype", iTween.EaseType.easeOutBack, "time", 0.5f));
+	}
+}
