@@ -84,6 +84,14 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T>() where T : class
+		{
+			var found = new List<T>();
+			foreach (Component c in components)
+				if (c is T t) found.Add(t);
+			return found.ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component, new()
 		{
 			T c = new T();
