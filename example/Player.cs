@@ -22,6 +22,7 @@ public static class Player
 	{
 		Scenes.Register();
 		Engine.Start();
+		Engine.Frame();
 	}
 
 	/// <summary>Carries out one command; false once the game has quit.</summary>
