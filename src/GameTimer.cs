@@ -130,9 +130,6 @@ public class GameTimer : MonoBehaviour
 	void CountDown()
 	{
 
-		CountDownLabel.text=""+Counts;
-		Counts-=1;
-		
 		// Shows 3, 2, 1, 0, then clears one tick later and starts the clock.
 		if(Counts<0)
 		{
@@ -142,7 +139,11 @@ public class GameTimer : MonoBehaviour
 			CountDownLabel.text=string.Empty;
 			
 			CancelInvoke("CountDown");
+			return;
 		}
+
+		CountDownLabel.text=""+Counts;
+		Counts-=1;
 	}
 
 	/// <summary>
