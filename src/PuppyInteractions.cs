@@ -19,12 +19,17 @@ public class PuppyInteractions : MonoBehaviour {
 	{
 		transform.LookAt(position);
 		transform.position = position;
-		GetComponent<Animation>().CrossFade("Eating");
 
 		if(Utilities.FoodType == 4)
+		{
+			GetComponent<Animation>().CrossFade("Sleep");
 			GT.StartEB(Utilities.SleepingTime);
+		}
 		else
+		{
+			GetComponent<Animation>().CrossFade("Eating");
 			GT.StartEB(Utilities.EatingTime);
+		}
 
 		Utilities.Update_Pet_CurrentStrength(Utilities.Get_Pet_MAXStrength(Utilities.Get_CurrentPet()));
 	}
