@@ -34,7 +34,7 @@ public static class Player
 		switch (words[0])
 		{
 			case "call": Call(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : null); break;
-			case "wait": Engine.Run(float.Parse(rest, CultureInfo.InvariantCulture)); Console.WriteLine("waited " + rest + " s"); break;
+			case "wait": Wait(rest); break;
 			case "touch": Console.WriteLine(Engine.Touch(rest) ? "touched " + rest : "nothing active named " + rest + ", or no player"); break;
 			case "show": Show(rest); break;
 			case "type": Type(words.Length > 1 ? words[1] : "", words.Length > 2 ? words[2] : ""); break;
@@ -65,12 +65,29 @@ public static class Player
 			Console.WriteLine("no button " + target + (arg == null ? "" : " taking " + arg));
 			return;
 		}
-		object[] args = method.GetParameters().Select((p, i) => i == 0 && arg != null
-			? Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
+		object[] args;
+		try
+		{
+			args = method.GetParameters().Select((p, i) => i == 0 && arg != null
+				? Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
+		}
+		catch (FormatException)
+		{
+			Console.WriteLine(target + " does not take " + arg);
+			return;
+		}
 		Console.WriteLine("called " + target + (arg == null ? "" : " " + arg));
 		try { method.Invoke(component, args); }
 		catch (TargetInvocationException e) { Engine.Fail(target + ": " + e.InnerException); }
 		Engine.Frame();
+	}
+
+	static void Wait(string seconds)
+	{
+		float s;
+		if (!float.TryParse(seconds, NumberStyles.Float, CultureInfo.InvariantCulture, out s)) { Console.WriteLine("wait takes seconds, such as wait 2.5"); return; }
+		Engine.Run(s);
+		Console.WriteLine("waited " + seconds + " s");
 	}
 
 	static void Show(string name)
