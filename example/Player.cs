@@ -69,9 +69,9 @@ public static class Player
 		try
 		{
 			args = method.GetParameters().Select((p, i) => i == 0 && arg != null
-				? Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture) : p.DefaultValue).ToArray();
+				? Argument(arg, p.ParameterType) : p.DefaultValue).ToArray();
 		}
-		catch (FormatException)
+		catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException)
 		{
 			Console.WriteLine(target + " does not take " + arg);
 			return;
@@ -80,6 +80,15 @@ public static class Player
 		try { method.Invoke(component, args); }
 		catch (TargetInvocationException e) { Engine.Fail(target + ": " + e.InnerException); }
 		Engine.Frame();
+	}
+
+	// A GameObject argument names an object of the loaded scene, found as show finds it.
+	static object Argument(string arg, System.Type type)
+	{
+		if (type != typeof(GameObject)) return Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+		GameObject go = Engine.Named(arg);
+		if (go == null) throw new InvalidCastException();
+		return go;
 	}
 
 	static void Wait(string seconds)

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -62,9 +63,10 @@ public static class Scenes
 		GameObject go = Obj(name);
 		go.AddComponent<AudioSource>();
 		Sounds s = go.AddComponent<Sounds>();
-		s.BackGround = new AudioClip("BackGround");
-		s.Bark = new AudioClip("Bark");
-		s.ObjectThrow = new AudioClip("ObjectThrow");
+		// Blank clips, named after the field that holds them, and one a level.
+		foreach (FieldInfo field in typeof(Sounds).GetFields().Where(f => f.FieldType == typeof(AudioClip)))
+			field.SetValue(s, new AudioClip(field.Name));
+		s.Levels = Enumerable.Range(1, 10).Select(i => new AudioClip("Level" + i)).ToArray();
 		return s;
 	}
 
@@ -133,9 +135,9 @@ public static class Scenes
 		mm.NameInput = Label("NameInput", mm.NamePanel);
 		mm.InAppPAnel = Obj("InAppPanel", ui, 0, false);
 		mm.IntroPanel = Obj("IntroPanel", ui, 0, false);
-		mm.IntroPanel.AddComponent<Intro>();
 
 		mm.SettingBtn = Button("SettingBtn", ui);
+		mm.IntroPanel.AddComponent<Intro>().SettingBtn = mm.SettingBtn;
 		mm.SettingBar = Obj("SettingBar", ui);
 		mm.SettingBar.transform.localScale = new Vector3(0, 1, 1);
 		mm.HelpBtn = Toggle("HelpBtn", ui);

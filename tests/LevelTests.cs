@@ -147,6 +147,21 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void ZigzagExitsCountOnTheirOwnAndResetTheOthers()
+	{
+		AdoptAndName();
+		Run("call MainMenu.OpenTrainingPanel", "call MainMenu.Agility_Training", "wait 2", "touch Obstacle2Gate1");
+		Run("call ObstacleCompletion.ZigZag_ExitHit Nowhere");
+		Assert.True(Printed("ObstacleCompletion.ZigZag_ExitHit does not take Nowhere"));
+		Run("call ObstacleCompletion.ZigZag_ExitHit Obstacle1Gate1");
+		Assert.False(Active("Obstacle1Gate1"));
+		Assert.True(Active("Obstacle1Gate2") && Active("Obstacle2Gate1"));
+		Run("call ObstacleCompletion.ZigZag_ExitHit Obstacle1Gate2");
+		Assert.Equal(550, Cash);
+		Assert.True(Find<ParticleSystem>("Obstacle1Confetti").isPlaying);
+	}
+
+	[Fact]
 	public void TheInHouseTrainingPausesResumesAndLeaves()
 	{
 		AdoptAndName();

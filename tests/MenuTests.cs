@@ -210,6 +210,7 @@ public class MenuTests : GameTest
 		Run("call Intro.CloseIntro");
 		Assert.False(Active("IntroPanel"));
 		Assert.Equal(0, Y("Menu"));
+		Assert.True(Active("SettingBtn"));
 	}
 
 	[Fact]
