@@ -329,13 +329,12 @@ public class GameManager : MonoBehaviour
 			AdultPetControlls.transform.GetChild(1).GetComponent<EasyJoystick>().isActivated=true;
 		}
 
-		// Re-enables all three sets, so after a Lose-then-revive the other ages' controls become
-		// active too.
+		// Re-enables the set of the pet in play only, which a Lose switched off.
 		if(Application.loadedLevelName!="Fun")
 		{
-			SmallerPetControlls.SetActive(true);
-			TeenPetControlls.SetActive(true);
-			AdultPetControlls.SetActive(true);
+			SmallerPetControlls.SetActive(CurrentPet==SmallerPet);
+			TeenPetControlls.SetActive(CurrentPet==TeenPet);
+			AdultPetControlls.SetActive(CurrentPet==AdultPet);
 		}
 	}
 	

@@ -215,8 +215,8 @@ public class ItemsGenerator : MonoBehaviour
 	}
 	public void Sleep_1()
 	{
-		// An owned house is free to place again. Only the first purchase withdraws cash, saves
-		// House1 as 1 and makes it the ActiveHouse.
+		// An owned house is free to place again. Only the first purchase withdraws cash and saves
+		// House1 as 1; every placing makes it the ActiveHouse.
 		if(PlayerPrefs.GetInt("House1", 0) > 0 || Utilities.GET_CashINAccount() >= Utilities.House1_Price)
 		{
 			if(PlayerPrefs.GetInt("House1", 0) == 0)
@@ -225,15 +225,15 @@ public class ItemsGenerator : MonoBehaviour
 				Utilities.WithDraw_CashINAccount(Utilities.House1_Price);
 				UpdateCash();
 				PlayerPrefs.SetInt("House1", 1);			
-				PlayerPrefs.SetInt("ActiveHouse", 1);
 			}
+			PlayerPrefs.SetInt("ActiveHouse", 1);
 			RemovePanel(HousePanel);
 			RemoveOtherItems();
 			
 			// Houses share the static FoodType with the bowls, which use 1 to 3; 4 is set here.
 			Utilities.FoodType = 4;
 			
-			// At most one object tagged House is destroyed, and only when ActiveHouse is 1.
+			// At most one object tagged House is destroyed: the house placed before this one.
 			if(PlayerPrefs.GetInt("ActiveHouse", 0) == 1)
 			{Destroy(GameObject.FindGameObjectWithTag("House"));}
 			
@@ -255,8 +255,8 @@ public class ItemsGenerator : MonoBehaviour
 				Utilities.WithDraw_CashINAccount(Utilities.House2_Price);
 				UpdateCash();
 				PlayerPrefs.SetInt("House2", 1);
-				PlayerPrefs.SetInt("ActiveHouse", 2);
 			}
+			PlayerPrefs.SetInt("ActiveHouse", 2);
 			RemovePanel(HousePanel);
 			RemoveOtherItems();
 			
@@ -283,8 +283,8 @@ public class ItemsGenerator : MonoBehaviour
 				Utilities.WithDraw_CashINAccount(Utilities.House3_Price);
 				UpdateCash();
 				PlayerPrefs.SetInt("House3", 1);
-				PlayerPrefs.SetInt("ActiveHouse", 3);
 			}
+			PlayerPrefs.SetInt("ActiveHouse", 3);
 			RemovePanel(HousePanel);
 			RemoveOtherItems();
 			

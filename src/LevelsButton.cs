@@ -22,7 +22,7 @@ public class LevelsButton : MonoBehaviour
 
        // Starts at 1 because button 0 is never changed here; buttons below unlocked get their
        // label and the normal circle.
-       for (int i = 1; i < unlocked; ++i)
+       for (int i = 1; i < unlocked && i < LevelButtons.Length; ++i)
        {
            LevelButtons[i].Find("Label").gameObject.SetActive(true);
            LevelButtons[i].GetComponent<UIButton>().normalSprite = "level circle";

@@ -322,6 +322,7 @@ public class MainMenu : MonoBehaviour {
 			iTween.MoveTo(Store.gameObject,iTween.Hash("y", 800,"islocal",true, "easetype",iTween.EaseType.easeOutBack, "time",1.0f));
 			iTween.MoveTo(Menu.gameObject,iTween.Hash("y", 0,"islocal",true, "easetype",iTween.EaseType.easeOutBack, "time",1.0f));
 			
+			OpenedPanel = Menu;
 			foreach(GameObject go in CurrentPets)
 				go.GetComponent<IntroAnims>().StoreClosed();
 		}

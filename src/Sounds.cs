@@ -114,13 +114,8 @@ if(PlayerPrefs.GetInt("Sound",1)==1){
 	public void Play_ObjectThrow(){
 		
 		
-// Stop before swapping the clip, so the previous track does not carry on.
-if(PlayerPrefs.GetInt("Sound",1)==1 && PlayerPrefs.GetInt("Music",1)==1){
-		
-				GetComponent<AudioSource>().Stop();
-				GetComponent<AudioSource>().clip =this.ObjectThrow;
-		GetComponent<AudioSource>().Play();
-		
+if(PlayerPrefs.GetInt("Sound",1)==1){
+		AudioSource.PlayClipAtPoint(ObjectThrow,Camera.main.transform.position);		
 		}
 		
 }

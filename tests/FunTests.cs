@@ -99,6 +99,11 @@ public class FunTests : GameTest
 		Assert.NotNull(Obj("House1(Clone)"));
 		Run("call ItemsGenerator.Sleep_2");
 		Assert.True(Printed("[shake] HousePrice2"));
+
+		PlayerPrefs.SetInt("House2", 1);
+		Run("call ItemsGenerator.Sleep_2", "call ItemsGenerator.Sleep_1");
+		Assert.Null(Obj("House2(Clone)"));
+		Assert.Equal(1, PlayerPrefs.GetInt("ActiveHouse"));
 	}
 
 	[Fact]
@@ -242,7 +247,12 @@ public class FunTests : GameTest
 		Assert.False(Printed("[audio] play ObjectThrow"));
 		Run("call GameManager.Sound", "call GameManager.Music");
 		Assert.False(Find<AudioSource>("Sounds").isPlaying);
+		Run("call ItemsGenerator.Fetch_1");
+		Assert.True(Printed("[audio] play ObjectThrow"));
 		Run("call GameManager.Music");
+		Assert.True(Find<AudioSource>("Sounds").isPlaying);
+		Run("wait 4.1");
+		Assert.Equal("BackGround", Find<AudioSource>("Sounds").clip.name);
 		Assert.True(Find<AudioSource>("Sounds").isPlaying);
 	}
 }

@@ -59,6 +59,8 @@ public class LevelTests : GameTest
 		Assert.Equal(800, Y("PausePanel"));
 		Assert.True(Active("PauseBtn"));
 		Assert.True(Joysticks("TeenPetControls"));
+		Assert.True(Active("SmallerPetControls"));
+		Assert.False(Active("TeenPetControls") || Active("AdultPetControls"));
 		Assert.NotEqual(left, Text("CityTimerLabel"));
 	}
 

@@ -250,6 +250,10 @@ public class MenuTests : GameTest
 		Run("call MainMenu.PlayLevel_City", "call LevelsButton.PlayLevel_2");
 		Assert.Equal("CityMission", Application.loadedLevelName);
 		Assert.Equal(6, Utilities.SmashableObjects);
+
+		PlayerPrefs.SetInt("UnLockedLevelsCity", 11);
+		Run("call GameManager.Levels");
+		Assert.Equal("level circle", Find<UIButton>("Level10").normalSprite);
 	}
 
 	[Fact]
