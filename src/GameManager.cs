@@ -770,7 +770,7 @@ public class GameManager : MonoBehaviour
 	
 	public void CoinAnimate()
 	{
-		GameObject TempObj=((GameObject)Instantiate(CoinAnim));
+		GameObject TempObj=(GameObject)Instantiate(CoinAnim);
 		TempObj.transform.parent=CParent;
 	}
 }

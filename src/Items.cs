@@ -32,13 +32,13 @@ public class Items : MonoBehaviour
 		// Lives 2.5 s past the eating time, to give the pet time to walk there before it vanishes.
 		if(gameObject.tag=="Food" && LifeTime>=Utilities.EatingTime+2.5f)
 		{
-			GameObject TempObj=((GameObject)Instantiate(MyDieExpo,transform.position,Quaternion.identity));
+			Instantiate(MyDieExpo,transform.position,Quaternion.identity);
 			
 			Destroy(gameObject);
 		}
 		if(gameObject.tag=="House" && LifeTime>=Utilities.SleepingTime+2.5f)
 		{
-			GameObject TempObj=((GameObject)Instantiate(MyDieExpo,transform.position,Quaternion.identity));
+			Instantiate(MyDieExpo,transform.position,Quaternion.identity);
 			
 			Destroy(gameObject);
 		}

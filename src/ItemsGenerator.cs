@@ -238,7 +238,7 @@ public class ItemsGenerator : MonoBehaviour
 			{Destroy(GameObject.FindGameObjectWithTag("House"));}
 			
 			// Every house is placed at the world origin, turned 146 degrees about Y.
-			GameObject g = (GameObject)Instantiate(Houses[0], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));
+			Instantiate(Houses[0], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));
 		}
 		else
 		{iTween.ShakeScale(HousePrices[0].gameObject, iTween.Hash("scale", 5, "time", 1f, "amount", new Vector3(0.1f, 0.1f, 0f)));}
@@ -265,7 +265,7 @@ public class ItemsGenerator : MonoBehaviour
 			if(PlayerPrefs.GetInt("ActiveHouse", 0) == 2)
 			{Destroy(GameObject.FindGameObjectWithTag("House"));}
 			
-			GameObject g = (GameObject)Instantiate(Houses[1], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));
+			Instantiate(Houses[1], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));
 			
 		}
 		else
@@ -293,7 +293,7 @@ public class ItemsGenerator : MonoBehaviour
 			if(PlayerPrefs.GetInt("ActiveHouse", 0) == 3)
 			{Destroy(GameObject.FindGameObjectWithTag("House"));}
 			
-			GameObject g = (GameObject)Instantiate(Houses[2], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));			
+			Instantiate(Houses[2], Vector3.zero, Quaternion.Euler(new Vector3(0,146,0)));			
 		}
 		else
 		{iTween.ShakeScale(HousePrices[2].gameObject, iTween.Hash("scale", 5, "time", 1f, "amount", new Vector3(0.1f, 0.1f, 0f)));}
