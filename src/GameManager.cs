@@ -374,12 +374,12 @@ public class GameManager : MonoBehaviour
 
 	public void Win()
 	{
-		int AdCounter=PlayerPrefs.GetInt("ReviewMe",0);
+		int ReviewCounter=PlayerPrefs.GetInt("ReviewMe",0);
 		// Counts wins modulo 3, so the rate prompt shows on every third win; the interstitial
 		// below runs on every win.
-		AdCounter=(AdCounter+1)%3;
-		PlayerPrefs.SetInt("ReviewMe",AdCounter);
-		if(AdCounter==0)
+		ReviewCounter=(ReviewCounter+1)%3;
+		PlayerPrefs.SetInt("ReviewMe",ReviewCounter);
+		if(ReviewCounter==0)
 		{
 			AppAdvisory.VSRATE.RateUsManager.ShowRateUsWindows();
 		}

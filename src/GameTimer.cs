@@ -185,12 +185,12 @@ public class GameTimer : MonoBehaviour
 		ScoreWin.text=Scores.ToString("F0");
 
 		// Hours, then minutes within the hour: 3700 s shows 01:01:40.
-		float Totaltime=Mathf.Floor(CurrentTime/3600);
-		float seconds = Mathf.Floor(CurrentTime/60)%60; 
+		float hours=Mathf.Floor(CurrentTime/3600);
+		float minutes = Mathf.Floor(CurrentTime/60)%60; 
 
-		float second = CurrentTime % 60;
+		float seconds = CurrentTime % 60;
 		
-		TimerWin.text = string.Format("{0:00}:{1:00}:{2:00}",Totaltime,seconds,second);
+		TimerWin.text = string.Format("{0:00}:{1:00}:{2:00}",hours,minutes,seconds);
 		
 		float BestTime= PlayerPrefs.GetFloat("BestTime",0);
 		// Lower time is better; 0 means no best yet.
@@ -201,10 +201,10 @@ public class GameTimer : MonoBehaviour
 			BestTime=CurrentTime;
 		}
 
-		Totaltime=Mathf.Floor(BestTime/3600);
-		seconds = Mathf.Floor(BestTime/60)%60; 
-		second = BestTime % 60;
-		TimerBestWin.text = string.Format("{0:00}:{1:00}:{2:00}",Totaltime,seconds,second);			
+		hours=Mathf.Floor(BestTime/3600);
+		minutes = Mathf.Floor(BestTime/60)%60; 
+		seconds = BestTime % 60;
+		TimerBestWin.text = string.Format("{0:00}:{1:00}:{2:00}",hours,minutes,seconds);			
 	}
 
 	public int TotalCP()

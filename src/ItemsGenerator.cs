@@ -33,9 +33,9 @@ public class ItemsGenerator : MonoBehaviour
 	{
 		// The key prefix is "CurrentDog" plus the current pet number. This pet's CurrentStrength
 		// is set to 10 on every scene start.
-		string PetName = "CurrentDog" + Utilities.Get_CurrentPet();
+		string PetKey = "CurrentDog" + Utilities.Get_CurrentPet();
 		
-		PlayerPrefs.SetInt(PetName + "CurrentStrength", 10);
+		PlayerPrefs.SetInt(PetKey + "CurrentStrength", 10);
 		
 		
 		UpdateCash();

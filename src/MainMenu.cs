@@ -703,50 +703,50 @@ public class MainMenu : MonoBehaviour {
 	{
 		// The pet age is 1 to 3, but the bar has five icons. Here 1 stays 1, 2 becomes 3 and 3
 		// becomes 5, so an adult fills the whole bar.
-		int age = Utilities.Get_Pet_Age(Utilities.Get_CurrentPet());
-		if(age==2)
-			age+=1;
-		else if(age==3)
-			age+=2;
+		int icons = Utilities.Get_Pet_Age(Utilities.Get_CurrentPet());
+		if(icons==2)
+			icons+=1;
+		else if(icons==3)
+			icons+=2;
 
 		// Lights the first age icons and then clears the rest up to five. Both loops are needed
 		// because this panel is reused when the current pet or its age changes.
-		for(int n=0;n<age;n++)
+		for(int n=0;n<icons;n++)
 			Age[n].SetActive(true);
 
-		if(age<5)
+		if(icons<5)
 		{
-			for(int n=age;n<5;n++)
+			for(int n=icons;n<5;n++)
 				Age[n].SetActive(false);
 		}
 
 		// The stored max strength is divided by 10 to give an icon count. For example 30 gives 3,
 		// which is then raised to 4, and 40 gives 4. A quotient above 5 would index past the five
 		// Strength icons.
-		age = Utilities.Get_Pet_MAXStrength(Utilities.Get_CurrentPet())/10;
-		if(age==3)
-			age+=1;
+		icons = Utilities.Get_Pet_MAXStrength(Utilities.Get_CurrentPet())/10;
+		if(icons==3)
+			icons+=1;
 
-		for(int n=0;n<age;n++)
+		for(int n=0;n<icons;n++)
 			Strength[n].SetActive(true);
 
-		if(age<5)
+		if(icons<5)
 		{
-			for(int n=age;n<5;n++)
+			for(int n=icons;n<5;n++)
 				Strength[n].SetActive(false);
 		}
 
 
 		// Speed is used as the icon count as it stands. It must stay in 0..5 to fit the Speed
 		// array.
-		age = Utilities.Get_Pet_Speed (Utilities.Get_CurrentPet ());
+		icons = Utilities.Get_Pet_Speed (Utilities.Get_CurrentPet ());
 		
-		for(int n=0;n<age;n++)
+		for(int n=0;n<icons;n++)
 			Speed[n].SetActive(true);	
 		
-		if(age<5)	
+		if(icons<5)	
 		{
-			for(int n=age;n<5;n++)
+			for(int n=icons;n<5;n++)
 				Speed[n].SetActive(false);	
 		}
 	}

@@ -53,32 +53,32 @@ public class PurchasesStrategy : MonoBehaviour {
 		}
 		
 		// ActiveHouse is 1-based, with 0 meaning none, so 3 selects HousePrices[2].
-		int ss = PlayerPrefs.GetInt("ActiveHouse",0);
-		if(ss!=0){
-		HousePrices[ss-1].text = "Active";
+		int inUse = PlayerPrefs.GetInt("ActiveHouse",0);
+		if(inUse!=0){
+		HousePrices[inUse-1].text = "Active";
 		}
 		
 		// LeashInUse is also 1-based. Any value other than 1 or 2 falls into the else branch and
 		// shows the third collar set.
-		ss = PlayerPrefs.GetInt("LeashInUse",0);
-		if(ss!=0){
-		CollarPrices[ss-1].text = "Active";
-			if(ss-1==0){
-				foreach(GameObject baba in AllCollars1)
+		inUse = PlayerPrefs.GetInt("LeashInUse",0);
+		if(inUse!=0){
+		CollarPrices[inUse-1].text = "Active";
+			if(inUse-1==0){
+				foreach(GameObject collar in AllCollars1)
 				{		
-					baba.SetActive(true);
+					collar.SetActive(true);
 				}
 			}
-			else if(ss-1==1){
-					foreach(GameObject baba in AllCollars2)
+			else if(inUse-1==1){
+					foreach(GameObject collar in AllCollars2)
 					{		
-						baba.SetActive(true);
+						collar.SetActive(true);
 					}
 			}
 			else{
-					foreach(GameObject baba in AllCollars3)
+					foreach(GameObject collar in AllCollars3)
 					{		
-						baba.SetActive(true);
+						collar.SetActive(true);
 					}
 			}
 		
@@ -434,19 +434,19 @@ public void GrowAdult(){
 			CollarPrices[2].text = "Keep";
 			}
 			
-			foreach(GameObject baba in AllCollars1)
+			foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			PlayerPrefs.SetInt("LeashInUse",1);
 		return;
@@ -468,19 +468,19 @@ public void GrowAdult(){
 			CollarPrices[2].text = "Keep";
 			}
 		
-		foreach(GameObject baba in AllCollars1)
+		foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 		PlayerPrefs.SetInt("Leashe1",1);
 		PlayerPrefs.SetInt("LeashInUse",1);
@@ -503,19 +503,19 @@ public void GrowAdult(){
 			CollarPrices[2].text = "Keep";
 			}
 			
-			foreach(GameObject baba in AllCollars1)
+			foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			PlayerPrefs.SetInt("LeashInUse",2);
 		return;
@@ -537,19 +537,19 @@ public void GrowAdult(){
 			}
 			
 			
-			foreach(GameObject baba in AllCollars1)
+			foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 		PlayerPrefs.SetInt("Leashe2",1);
 		PlayerPrefs.SetInt("LeashInUse",2);
@@ -575,19 +575,19 @@ public void GrowAdult(){
 			CollarPrices[0].text = "Keep";
 			}
 			
-			foreach(GameObject baba in AllCollars1)
+			foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 			PlayerPrefs.SetInt("LeashInUse",3);
 		return;
@@ -608,19 +608,19 @@ public void GrowAdult(){
 			CollarPrices[0].text = "Keep";
 			}
 		
-		foreach(GameObject baba in AllCollars1)
+		foreach(GameObject collar in AllCollars1)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars2)
+			foreach(GameObject collar in AllCollars2)
 			{		
-				baba.SetActive(false);
+				collar.SetActive(false);
 			}
 			
-			foreach(GameObject baba in AllCollars3)
+			foreach(GameObject collar in AllCollars3)
 			{		
-				baba.SetActive(true);
+				collar.SetActive(true);
 			}
 		PlayerPrefs.SetInt("Leashe3",1);
 		PlayerPrefs.SetInt("LeashInUse",3);
