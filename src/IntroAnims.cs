@@ -18,8 +18,8 @@ public class IntroAnims : MonoBehaviour
     public float ActCuteAngle;
     public Vector3 ShowingSpecsLocation;
     public Vector3 OutSideLoction;
-    private float Dist = 0.2f;
-    private float TimeDiff = 4;
+    private float ChaseSpeed = 0.2f;
+    private float StoreRunSpeed = 4;
 
 	void Start ()
     {
@@ -43,10 +43,10 @@ public class IntroAnims : MonoBehaviour
             {
                 if (!Paused && Utilities.Get_CurrentPet() == 0 && !isTeen && !isAdult)
                 {
-                    // Dist grows by 0.02 every physics step, so the Lerp factor climbs and the
-                    // puppy accelerates; MoveToNext resets it to 0.2.
-                    Dist = Dist + 0.02f;
-                    this.transform.position = Vector3.Lerp(transform.position, new Vector3(MyWayPoints[index].position.x, transform.position.y, MyWayPoints[index].position.z), Time.deltaTime * Dist);
+                    // ChaseSpeed grows by 0.02 every physics step, so the Lerp factor climbs
+                    // and the puppy accelerates; MoveToNext resets it to 0.2.
+                    ChaseSpeed = ChaseSpeed + 0.02f;
+                    this.transform.position = Vector3.Lerp(transform.position, new Vector3(MyWayPoints[index].position.x, transform.position.y, MyWayPoints[index].position.z), Time.deltaTime * ChaseSpeed);
                     Vector3 targetDir = (MyWayPoints[index].position - transform.position).normalized;
                     Quaternion rotation = Quaternion.LookRotation(targetDir);
                     transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * 10);
@@ -63,7 +63,7 @@ public class IntroAnims : MonoBehaviour
             {
                  if(transform.position.z != AdoptLocation.z)
                  {
-                     transform.position = Vector3.Lerp(transform.position, new Vector3(AdoptLocation.x,transform.position.y, AdoptLocation.z),Time.deltaTime * TimeDiff);
+                     transform.position = Vector3.Lerp(transform.position, new Vector3(AdoptLocation.x,transform.position.y, AdoptLocation.z),Time.deltaTime * StoreRunSpeed);
                  }
             }
         }
@@ -126,7 +126,7 @@ public class IntroAnims : MonoBehaviour
         // Kinematic while paused so physics cannot push the puppy; Run turns physics back on 0.8 s
         // later.
         transform.GetComponent<Rigidbody>().isKinematic = true;
-        Dist = 0.2f;
+        ChaseSpeed = 0.2f;
         Paused = true;
 
         // Cancels any timed calls left by an earlier MoveToNext so an old Run cannot unpause the

@@ -17,7 +17,7 @@ public class ObstacleCompletion : MonoBehaviour {
 	public AgilityTimer AGT;
 	
 	// For ZigZag only
-	int ZZ;
+	int ZigZagCounter;
 	void Start () {
 		if(Utilities.Mode=="Agility"){
 		AGT = GameObject.Find("AgiltiyTimer").GetComponent<AgilityTimer>();
@@ -86,8 +86,8 @@ public class ObstacleCompletion : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Same flow as ChildGotHit, but counted with the separate ZZ counter, which other obstacles
-	/// never reset. There is also no coin animation.
+	/// Same flow as ChildGotHit, but counted with the separate ZigZagCounter, which other
+	/// obstacles never reset. There is also no coin animation.
 	/// </summary>
 	public void ZigZag_ExitHit(GameObject CH){
 	
@@ -98,10 +98,10 @@ public class ObstacleCompletion : MonoBehaviour {
 		}
 	}
 	CH.SetActive(false);
-	ZZ++;
+	ZigZagCounter++;
 	
 	
-		if(ZZ>=EntryPoints)
+		if(ZigZagCounter>=EntryPoints)
 		{
 		
 		if(Utilities.Mode=="Agility" && NextObstacles){
@@ -109,7 +109,7 @@ public class ObstacleCompletion : MonoBehaviour {
 		NextObstacles.ActivateFirstChild();
 		}
 		Utilities.ADD_CashINAccount(50);
-		ZZ =0;
+		ZigZagCounter =0;
 		Confetti.SetActive(true);
 		Confetti.GetComponent<ParticleSystem>().Play();
 		if(Utilities.Mode=="Agility"){
@@ -118,7 +118,7 @@ public class ObstacleCompletion : MonoBehaviour {
 		}
 		else{
 		
-		MyChildColliders[ZZ].SetActive(true);
+		MyChildColliders[ZigZagCounter].SetActive(true);
 		}
 	}
 }
